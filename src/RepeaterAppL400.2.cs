@@ -133,7 +133,7 @@ namespace RepeaterAppL400 {
         }
 
         private void RepeaterAppL400_Load(System.Object sender, System.EventArgs e) {
-
+            StartSerialPolling();
         }
 
         /// <summary>
@@ -499,11 +499,13 @@ namespace RepeaterAppL400 {
                 Timer2000.Enabled = false;
                 break;
             // Sends a VERSION query and sets State 6, so if the timer runs again it resumes the
-            // probe sweep from the 19200 step.
+            // probe sweep from the 19200 step. As in 409, sSerialData is cleared first, so the
+            // radio's echo of the ATA sent on leaving is not taken for an AT radio's answer.
             case 410:
                 State = 6;
                 sStatus = "Querying L400 MODE";
                 labelStatus.BeginInvoke(new InvokeDelegate(UpdatelabelStatus));
+                sSerialData = "";
                 serialPort1.Write("$JRELAY,PORTC,$JRADIO,VERSION\r\n");
                 Timer2000.Enabled = false;
                 break;
