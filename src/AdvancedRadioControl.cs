@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 
 namespace RemoteControl
@@ -14,6 +15,7 @@ namespace RemoteControl
     {
         private TextBox textBoxTerminal;
         private TextBox textBoxCommand;
+        private readonly StringBuilder received = new StringBuilder();
 
         public event KeyPressEventHandler OnUserRequest;
         public event UserStringRequestEventHandler OnUserStringRequest;
@@ -43,11 +45,28 @@ namespace RemoteControl
         }
 
         /// <summary>
-        /// Called from the serial thread for each character the radio sends.
+        /// Called from the serial thread for each character the radio sends; the characters
+        /// gathered until the terminal's thread takes them are shown together.
         /// </summary>
         public void DataReceived(char c)
         {
-            BeginInvoke(new MethodInvoker(delegate { textBoxTerminal.AppendText(c.ToString()); }));
+            lock (received)
+            {
+                received.Append(c);
+                if (received.Length > 1) return;
+            }
+            BeginInvoke(new MethodInvoker(ShowReceived));
+        }
+
+        private void ShowReceived()
+        {
+            string text;
+            lock (received)
+            {
+                text = received.ToString();
+                received.Length = 0;
+            }
+            textBoxTerminal.AppendText(text);
         }
 
         private void textBoxTerminal_KeyPress(object sender, KeyPressEventArgs e)

@@ -2273,6 +2273,9 @@ namespace RepeaterAppL400
 										State = 401;
 										sStatus = "Radio is 400 MHz";
 										sRadioType = "400 MHz A32x";
+										// As states 13 and 50 do for the AT radios, the found
+										// radio makes DISCONNECT usable again.
+										ButtonConnect.BeginInvoke(new InvokeDelegate(UpdateButtonConnectEnabled));
 										labelStatus.BeginInvoke(new InvokeDelegate(UpdatelabelStatus));
 										textBoxCurrentRadioType.BeginInvoke(new InvokeDelegate(UpdateRadioType));
 										labelCurrentTxFreq.BeginInvoke(new InvokeDelegate(UpdateCurrentRadioTypeIs400));

@@ -1,8 +1,11 @@
 /*
- * Stand-in for modem-control lines on a pseudo-terminal (LD_PRELOAD library).
+ * Stand-in for a serial port's modem-control lines on a pseudo-terminal (LD_PRELOAD library).
  * Mono's SerialPort sets DTR and RTS with TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC, which a pty
  * refuses with ENOTTY, so Open fails on the radio stand-in's socat pty. Where the real ioctl
  * fails with ENOTTY for one of those four requests, this answers success (TIOCMGET reads 0).
+ * A pty also keeps what arrives while nobody has it open and hands it to the next open, where
+ * a real serial port starts empty; Mono reads the lines with TIOCMGET right after opening the
+ * port, so that is where such leftover input is discarded.
  * Build: gcc -shared -fPIC -o stubs/ptyioctl.so stubs/ptyioctl.c -ldl
  */
 #define _GNU_SOURCE
@@ -10,6 +13,7 @@
 #include <errno.h>
 #include <stdarg.h>
 #include <sys/ioctl.h>
+#include <termios.h>
 
 int ioctl(int fd, unsigned long request, ...)
 {
@@ -26,8 +30,10 @@ int ioctl(int fd, unsigned long request, ...)
     result = real_ioctl(fd, request, arg);
     if (result == -1 && errno == ENOTTY &&
         (request == TIOCMGET || request == TIOCMSET || request == TIOCMBIS || request == TIOCMBIC)) {
-        if (request == TIOCMGET && arg)
+        if (request == TIOCMGET && arg) {
             *(int *)arg = 0;
+            tcflush(fd, TCIFLUSH);
+        }
         errno = 0;
         return 0;
     }

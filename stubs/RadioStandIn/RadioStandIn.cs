@@ -6,12 +6,14 @@
 // (a GNSS receiver whose relay commands reach a 400 MHz radio on its port C).
 // Registers, the dealer channel table and the frequency restriction table live in memory and
 // start from factory values; every answer is computed from them and from what is sent, as
-// shared/radio-protocol.md lists what the program's handlers need.
+// shared/radio-protocol.md lists what the program's handlers need, and is paced as on a
+// 9600 bit/s serial line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 
 namespace RadioStandIn
 {
@@ -347,11 +349,13 @@ namespace RadioStandIn
         {
             string model = args.Length > 0 ? args[0] : "";
             Stream output = Console.OpenStandardOutput();
+            // A pty has no line rate: each answer takes the time it needs on a 9600 bit/s line.
             Action<string> send = text =>
             {
                 byte[] bytes = Encoding.ASCII.GetBytes(text);
                 output.Write(bytes, 0, bytes.Length);
                 output.Flush();
+                Thread.Sleep(bytes.Length * 1000 / 960);
             };
             Action<char> receive;
             if (model == "a32x") receive = new Receiver(new Radio("400", send), send).Receive;

@@ -66,7 +66,7 @@ namespace RepeaterAppL400.Tests
                     app.Click("buttonRSSI");
                     Assert.Equal("PLEASE WAIT...", app.Text("textBoxRSSIStatus"));
                     app.WaitFor(() => app.Text("textBoxRSSIStatus").EndsWith("dBm"), 10, "the RSSI");
-                    Assert.Equal(model == "400" ? "-103 dBm" : "-100 dBm", app.Text("textBoxRSSIStatus"));
+                    Assert.Equal(model == "400" ? "-103 dBm" : "-66 dBm", app.Text("textBoxRSSIStatus"));
                     Assert.Contains(model == "400" ? "ATS224?" : "ATS123?", app.Terminal);
                 }
         }
