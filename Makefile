@@ -11,7 +11,6 @@ test: $(PRELOAD)
 
 run: $(PRELOAD)
 	dotnet build src && dotnet build stubs/RadioStandIn
-	rm -f /dev/ttyUSB0
 	socat PTY,link=/dev/ttyUSB0,raw,echo=0 EXEC:"mono $(RADIO) $(MODEL)" & sleep 1; \
 	LD_PRELOAD=$(PRELOAD) mono src/bin/Debug/net48/RepeaterAppL400.exe; kill $$!
 
