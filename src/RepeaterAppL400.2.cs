@@ -212,6 +212,9 @@ namespace RepeaterAppL400 {
                 comboBoxEditTxPower.Enabled = false;
                 comboBoxEditNetworkMode.Enabled = false;
                 comboBoxEditBaudRate.Enabled = false;
+                // The search may still be running: its ticks would write to the closed port.
+                Timer2000.Enabled = false;
+                timerNotFound.Enabled = false;
                 serialPort1.Write("ATA\r\n");
                 serialPort1.Write("QUIT");
 

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 namespace RepeaterAppL400.Tests
@@ -96,6 +97,14 @@ namespace RepeaterAppL400.Tests
                 Assert.Contains("CONNECTING...115200", app.Statuses);
                 Assert.Equal("CONNECT", app.Text("ButtonConnect"));
                 Assert.True(app.Control("ButtonConnect").Enabled);
+
+                // Choosing another entry in the port list makes DISCONNECT usable during the search.
+                app.Click("ButtonConnect");
+                app.Select("comboBox2", "Select comm port");
+                app.Click("ButtonConnect");
+                app.Pump(2000);
+                Assert.Equal("Disconnected", app.Text("labelStatus"));
+                Assert.False(app.Get<Timer>("timerNotFound").Enabled);
             }
         }
     }
