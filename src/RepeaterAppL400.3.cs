@@ -2399,6 +2399,14 @@ namespace RepeaterAppL400
 			}
             catch (InvalidOperationException)
             { }
+            // A reply too short for its state's fixed offsets, or not a number where one is read,
+            // ends this call too, so the serial thread lives on.
+            catch (ArgumentOutOfRangeException)
+            { }
+            catch (FormatException)
+            { }
+            catch (OverflowException)
+            { }
         }
     }
 }

@@ -31,6 +31,21 @@ namespace RepeaterAppL400.Tests
                 command.Text = "ATI3";
                 Raise(command, "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 app.WaitFor(() => app.Terminal.Substring(before).Contains("ATI3\r\n v1.10.22\r\nOK\r\n"), 5, "the command line's reply");
+
+                // A one-digit power is too short for the read-back's fixed offsets: reading stops
+                // there, but the serial thread lives on, so the terminal still answers and the
+                // corrected power is read back.
+                foreach (string power in new[] { "5", "30" })
+                {
+                    app.Tab(1);
+                    command.Text = "ATS108=" + power;
+                    Raise(command, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                    app.WaitFor(() => app.Terminal.EndsWith("ATS108=" + power + "\r\nOK\r\n"), 5, "the power write");
+                    app.Tab(0);
+                    app.WaitFor(() => app.Terminal.Contains("ATS108?\r\n" + power + "\r\nOK\r\n"), 20, "the power read-back");
+                }
+                app.WaitForReadBack(20);
+                Assert.Equal("30", app.Text("textBoxCurrentTxPower"));
             }
         }
 
