@@ -2105,9 +2105,9 @@ namespace RepeaterAppL400
 											}
 										sSerialData3 = sSerialData3.Remove(0, 3);
 
-										// After the split, "N/A" shrinks to "N", because 'A' is a
+										// After the split, "N/A" shrinks to "N/", because 'A' is a
 										// separator. No signal is then shown as -120 dBm.
-										if (sSerialData3 == "N")
+										if (sSerialData3 == "N/")
 											{
 											sRSSI = "-120 dBm";
 											sSerialData3 = "";

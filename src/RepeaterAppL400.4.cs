@@ -252,7 +252,7 @@ public partial class RepeaterAppL400 : System.Windows.Forms.Form
          comboBoxEditMode900.Enabled = false;
          comboBoxEditNetworkMode.Enabled = false;
          comboBoxEditTxPower900.Enabled = false;
-         comboBoxEditNetworkMode.Enabled = false;
+         comboBoxEditNetworkMode900.Enabled = false;
          comboBoxEditBaudRate.Enabled = false;
          buttonConfigure900.Enabled = false;
          buttonConfigure900.Visible = false;
