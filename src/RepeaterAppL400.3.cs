@@ -2026,8 +2026,8 @@ namespace RepeaterAppL400
 											{
 											SpectrumAnalyzerPeak = Convert.ToInt32(sSerialData2);
 											}
-										// Counts lines from 0 to 11, so a result is reported on
-										// every 12th line.
+										// Counts lines from 1 to 11, so a result is reported on
+										// every 11th line, one for each channel's 11 steps.
 										if (SpectrumAnalyzerCount == 11)
 											{
 											SpectrumAnalyzerCount = 0;

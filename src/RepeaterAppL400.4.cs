@@ -664,7 +664,7 @@ public partial class RepeaterAppL400 : System.Windows.Forms.Form
             textBoxScanAll.Visible = true;
 
             comboBoxChannelScan.SelectedIndex = ChannelScanIndex;
-            // The first item is the "SCAN ALL" entry, so it is left out of the channel count.
+            // The last item is the "SCAN ALL" entry, so it is left out of the channel count.
             NumScanChannels = comboBoxChannelScan.Items.Count - 1;
             // Each channel takes 11 progress steps; for example 5 channels gives a maximum of 54.
             progressBar1.Maximum = NumScanChannels * 11 - 1;
