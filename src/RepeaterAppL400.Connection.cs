@@ -159,9 +159,8 @@ namespace RepeaterAppL400 {
             if(!serialPort1.IsOpen) {
                 // The search always starts at 9600, which matches State 1, whose tick moves on to
                 // 19200.
-                int baudRate = 9600;
                 serialPort1.PortName = comboBox2.Text;
-                serialPort1.BaudRate = baudRate;
+                serialPort1.BaudRate = 9600;
                 //is an open method of serial port
                 try {
                     serialPort1.Open();
@@ -232,9 +231,7 @@ namespace RepeaterAppL400 {
 
                 textBoxCurrentMode.Text = "";
 
-                var tbtemp = textBoxCurrentRadioType;
-
-                tbtemp.Text = "";
+                textBoxCurrentRadioType.Text = "";
 
                 textBoxCurrentTxFreq.Text = "";
                 textBoxCurrentRxFreq.Text = "";

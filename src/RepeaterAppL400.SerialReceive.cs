@@ -1028,42 +1028,42 @@ namespace RepeaterAppL400
 										// 1-based in sDealerLineEntry.
 										if (sSerialData.Contains("Channel Number") && sSerialData.EndsWith("OK\r\n"))
 	                                    {
-											int sLength = Convert.ToInt32(sSerialData.Length);
+											int iLength = sSerialData.Length;
 
 											//get rid of channel frequency table of random length
 											DealerIndex = 1;
 											sSerialData2 = sSerialData.Substring(0, 5);
-											// Scans forward one character at a time. sLength is
+											// Scans forward one character at a time. iLength is
 											// refreshed on each pass so that the 5-character
 											// Substring cannot run past the end.
-											while (String.Compare("-\r\n\r\n", sSerialData2) != 0 && (sLength > 4))
+											while (String.Compare("-\r\n\r\n", sSerialData2) != 0 && (iLength > 4))
 												{
 												sSerialData = sSerialData.Remove(0, 1);
 												sSerialData2 = sSerialData.Substring(0, 5);
-												sLength = Convert.ToInt32(sSerialData.Length);
+												iLength = sSerialData.Length;
 												}
 											sSerialData = sSerialData.Remove(0, 5);
 											sSerialData2 = sSerialData.Substring(0, 2);
 
 
 											//get dealer table
-											while (sLength > 10)
+											while (iLength > 10)
 												{
 												sDealerLineEntry[DealerIndex, 1] = sSerialData.Substring(0, 2);
 												sSerialData = sSerialData.Remove(0, 2);
 												sSerialData2 = sSerialData.Substring(0, 1);
 												// Skips forward to the next '4', the assumed first
 												// digit of the entry's frequency.
-												while (String.Compare("4", sSerialData2) != 0 && (sLength > 4))
+												while (String.Compare("4", sSerialData2) != 0 && (iLength > 4))
 													{
 													sSerialData = sSerialData.Remove(0, 1);
 													sSerialData2 = sSerialData.Substring(0, 1);
-													sLength = Convert.ToInt32(sSerialData.Length);
+													iLength = sSerialData.Length;
 													}
 												// An entry is stored only when more than 10
 												// characters remain. The tail of the buffer is never
 												// parsed as a partial entry.
-												if (Convert.ToInt32(sSerialData.Length) > 10)
+												if (sSerialData.Length > 10)
 													{
 													//10 character limitation
 													sDealerLineEntry[DealerIndex, 2] = sSerialData.Substring(0, 10);
@@ -1072,11 +1072,11 @@ namespace RepeaterAppL400
 													sSerialData = sSerialData.Remove(0, 12);
 													sSerialData2 = sSerialData.Substring(0, 1);
 													//Keep removing white space
-													while (String.Compare(" ", sSerialData2) == 0 && (sLength > 4))
+													while (String.Compare(" ", sSerialData2) == 0 && (iLength > 4))
 														{
 														sSerialData = sSerialData.Remove(0, 1);
 														sSerialData2 = sSerialData.Substring(0, 1);
-														sLength = Convert.ToInt32(sSerialData.Length);
+														iLength = sSerialData.Length;
 														}
 
 													sDealerLineEntry[DealerIndex, 3] = sSerialData.Substring(0, 4);
@@ -1084,11 +1084,11 @@ namespace RepeaterAppL400
 													sSerialData2 = sSerialData.Substring(0, 2);
 													// Drops the rest of the line up to and including its
 													// CRLF before moving to the next entry.
-													while (String.Compare("\r\n", sSerialData2) != 0 && (sLength > 4))
+													while (String.Compare("\r\n", sSerialData2) != 0 && (iLength > 4))
 														{
 														sSerialData = sSerialData.Remove(0, 1);
 														sSerialData2 = sSerialData.Substring(0, 2);
-														sLength = Convert.ToInt32(sSerialData.Length);
+														iLength = sSerialData.Length;
 														}
 													sSerialData = sSerialData.Remove(0, 2);
 													DealerIndex++;
@@ -1106,7 +1106,7 @@ namespace RepeaterAppL400
 					break;
 					}
 					case 20:
-						{//4.4.8
+						{
 											// ATI7 may end with ERROR or OK, and both are
 											// accepted. The serial number is taken as 11
 											// characters at offset 12.
@@ -1142,7 +1142,7 @@ namespace RepeaterAppL400
 										break;
 						}
 					case 21:
-						{//4.4.9
+						{
 											// Firmware version is read as 8 characters at offset
 											// 8, after the echo. State 22 is then left idle.
 											if ((sSerialData.Contains("v") == true) && (sSerialData.EndsWith("ERROR\r\n") == true))
@@ -1594,7 +1594,7 @@ namespace RepeaterAppL400
                                             serialPort1.Write("ATI7?\r\n");
                                             Timer2000.Interval = 1500;
                                             Timer2000.Enabled = true;
-                                            textBoxCurrentMode.BeginInvoke(new InvokeDelegate(UpdateCurrentMode900Text));	//4.4.4
+                                            textBoxCurrentMode.BeginInvoke(new InvokeDelegate(UpdateCurrentMode900Text));
 											textBoxCurrentNetworkMode.BeginInvoke(new InvokeDelegate(UpdateCurrentNetworkMode900Text));
 											textBoxCurrentTxPower900.BeginInvoke(new InvokeDelegate(UpdateCurrentTxPower900Text));
 											textBoxCurrentChannel.BeginInvoke(new InvokeDelegate(UpdateCurrentChannelText));
