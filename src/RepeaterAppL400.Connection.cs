@@ -91,12 +91,12 @@ namespace RepeaterAppL400 {
             // initialize the ComboBoxEditPrimarySecondaryRepeater to primary.
             comboBoxEditPrimarySecondaryRepeater.SelectedIndex = 0;
             //Fill Dropdown-menu with commports
-            comboBox2.Items.Add("Select comm port");
+            comboBoxCommPort.Items.Add("Select comm port");
             foreach(string port in ports) {
-                comboBox2.Items.Add(port);
+                comboBoxCommPort.Items.Add(port);
             }
 
-            comboBox2.SelectedIndex = 0;
+            comboBoxCommPort.SelectedIndex = 0;
 
             //close any open port first
             try {
@@ -141,9 +141,9 @@ namespace RepeaterAppL400 {
         /// chosen, while DISCONNECT stays enabled whatever is selected.
         /// </summary>
         void comboBox2_SelectedIndexChanged(System.Object sender, System.EventArgs e) {
-            if(ButtonConnect.Text == "CONNECT" && comboBox2.SelectedIndex != 0) {
+            if(ButtonConnect.Text == "CONNECT" && comboBoxCommPort.SelectedIndex != 0) {
                 ButtonConnect.Enabled = true;
-            } else if(ButtonConnect.Text == "CONNECT" && comboBox2.SelectedIndex == 0) {
+            } else if(ButtonConnect.Text == "CONNECT" && comboBoxCommPort.SelectedIndex == 0) {
                 ButtonConnect.Enabled = false;
             } else if(ButtonConnect.Text == "DISCONNECT") {
                 ButtonConnect.Enabled = true;
@@ -159,7 +159,7 @@ namespace RepeaterAppL400 {
             if(!serialPort1.IsOpen) {
                 // The search always starts at 9600, which matches State 1, whose tick moves on to
                 // 19200.
-                serialPort1.PortName = comboBox2.Text;
+                serialPort1.PortName = comboBoxCommPort.Text;
                 serialPort1.BaudRate = 9600;
                 //is an open method of serial port
                 try {
@@ -277,7 +277,7 @@ namespace RepeaterAppL400 {
                 buttonScan.Visible = false;
                 buttonScan.Enabled = false;
                 textBoxScanResult.Visible = false;
-                progressBar1.Visible = false;
+                progressBarScan.Visible = false;
                 textBoxScanQualityGood.Visible = false;
                 textBoxScanQualityMarginal.Visible = false;
                 textBoxScanQualityBad.Visible = false;
@@ -294,17 +294,17 @@ namespace RepeaterAppL400 {
                 labelCurrentRepeaterType.Visible = false;
 
                 labelCurrentMode.Visible = false;
-                label1.Visible = false;
-                label6.Visible = false;
+                labelCurrentSettings.Visible = false;
+                labelTxPower.Visible = false;
                 labelCurrentNetworkMode.Visible = false;
                 labelCurrentBaudRate.Visible = false;
                 labelCurrentChannel.Visible = false;
                 labelCurrentRepeater.Visible = false;
                 labelCurrentRover.Visible = false;
-                label2.Visible = false;
+                labelNewSettings.Visible = false;
 
                 // After disconnect, the button stays usable only if a real port is still selected.
-                if(comboBox2.SelectedIndex == 0) {
+                if(comboBoxCommPort.SelectedIndex == 0) {
                     ButtonConnect.Enabled = false;
                 }
 

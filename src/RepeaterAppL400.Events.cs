@@ -638,8 +638,8 @@ public partial class RepeaterAppL400 : System.Windows.Forms.Form
          SpectrumAnalyzerPeak =  -130;
 
          textBoxScanResult.Text = "PLEASE WAIT....";
-         progressBar1.Visible = true;
-         progressBar1.Value = 0;
+         progressBarScan.Visible = true;
+         progressBarScan.Value = 0;
          textBoxScanQualityGood.Visible = false;
          textBoxScanQualityMarginal.Visible = false;
          textBoxScanQualityBad.Visible = false;
@@ -667,7 +667,7 @@ public partial class RepeaterAppL400 : System.Windows.Forms.Form
             // The last item is the "SCAN ALL" entry, so it is left out of the channel count.
             NumScanChannels = comboBoxChannelScan.Items.Count - 1;
             // Each channel takes 11 progress steps; for example 5 channels gives a maximum of 54.
-            progressBar1.Maximum = NumScanChannels * 11 - 1;
+            progressBarScan.Maximum = NumScanChannels * 11 - 1;
             ScanStart = Convert.ToDouble(comboBoxChannelScan.SelectedItem) - .005;
             ScanStop = Convert.ToDouble(comboBoxChannelScan.SelectedItem) + .005;
             sScanStart = Convert.ToString(ScanStart);
@@ -682,7 +682,7 @@ public partial class RepeaterAppL400 : System.Windows.Forms.Form
             {
 
             NumScanChannels = 1;
-            progressBar1.Maximum = 10;
+            progressBarScan.Maximum = 10;
             ScanStart = Convert.ToDouble(comboBoxChannelScan.SelectedItem) - .005;
             ScanStop = Convert.ToDouble(comboBoxChannelScan.SelectedItem) + .005;
             sScanStart = Convert.ToString(ScanStart);

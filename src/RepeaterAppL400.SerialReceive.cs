@@ -1407,7 +1407,7 @@ namespace RepeaterAppL400
                                             }
                                             sSerialData3 = sSerialData3.Remove(0, 3);
                                             sDebug = sSerialData3;
-                                            label14.BeginInvoke(new InvokeDelegate(UpdateDebugLabel));
+                                            labelDebugValue.BeginInvoke(new InvokeDelegate(UpdateDebugLabel));
 											CurrentNetworkMode = Convert.ToDouble (sSerialData3);
                                             EditNetworkMode = Convert.ToDouble(sSerialData3);
                                             sSerialData3 = "";

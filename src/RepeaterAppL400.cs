@@ -185,26 +185,26 @@ namespace RepeaterAppL400
         private TextBox textBoxCurrentBaudRate;
         private Label labelCurrentBaudRate;
         private TextBox textBoxCurrentRadioType;
-        private Label label14;
+        private Label labelDebugValue;
         private Label labelCurrentNetworkMode;
         private Label labelStatus;
         private Button buttonExit;
         private Button buttonConfigure;
         private Button ButtonConnect;
         private ComboBox comboBoxEditTxPower;
-        private Label label6;
+        private Label labelTxPower;
         private ComboBox comboBoxEditMode;
         private Label labelCurrentMode;
         private Label labelCurrentTxFreq;
         private Label labelCurrentRxFreq;
-        private Label label2;
+        private Label labelNewSettings;
         private TextBox textBoxCurrentTxFreq;
         private TextBox textBoxCurrentRxFreq;
         private TextBox textBoxCurrentTxPower;
-        private Label label1;
+        private Label labelCurrentSettings;
         private TextBox textBoxCurrentMode;
-        private ComboBox comboBox2;
-        private TabPage tabPage2;
+        private ComboBox comboBoxCommPort;
+        private TabPage tabPageTerminal;
         private Timer timerNotFound;
         public Timer Timer2000;
         private System.IO.Ports.SerialPort serialPort1;
@@ -215,7 +215,7 @@ namespace RepeaterAppL400
         private Label labelDebug;
         private Timer timerRSSI;
         private RemoteControl.AdvancedRadioControl AdvancedRadioControl;
-        private TabPage tabPage1;
+        private TabPage tabPageDiagnostics;
         private ComboBox comboBoxChannelScan;
         private Button buttonScan;
         private Label labelChannelScan;
@@ -231,17 +231,17 @@ namespace RepeaterAppL400
         private TextBox textBoxFWVersion;
         private Button buttonRSSI;
         private TextBox textBoxRSSIStatus;
-        private Panel panel1;
+        private Panel panelScanQuality;
         private Panel panelDiagnostics;
         private ComboBox comboBoxChannelList;
         private Label labelChannelList;
-        private ProgressBar progressBar1;
+        private ProgressBar progressBarScan;
         private ListBox listBoxChannels;
         private Timer timerSCAN;
         private Label labelChannelLoadStatus;
         private ProgressBar progressBarChLoad;
-        private Label label4;
-        private Label label3;
+        private Label labelDPI;
+        private Label labelDPIScale;
         private ProgressBar progressBarFreqRestrictions;
         private TextBox textBoxScanAll;
 
@@ -252,7 +252,7 @@ namespace RepeaterAppL400
 
         public void UpdateDebugLabel()
         {
-            label14.Text = sDebug;
+            labelDebugValue.Text = sDebug;
         }
 
         public void UpdateRadioType()
@@ -281,7 +281,7 @@ namespace RepeaterAppL400
             labelChannelScan.Visible = true;
             labelChannelScanResult.Visible = true;
             textBoxScanResult.Visible = true;
-            progressBar1.Visible = true;
+            progressBarScan.Visible = true;
             buttonScan.Visible = true;
             buttonScan.Enabled = true;
             labelRSSI.Visible = true;
@@ -292,11 +292,11 @@ namespace RepeaterAppL400
             comboBoxEditNetworkMode.Visible = true;
             comboBoxEditBaudRate.Visible = true;
             labelCurrentMode.Visible = true;
-            label1.Visible = true;
-            label6.Visible = true;
+            labelCurrentSettings.Visible = true;
+            labelTxPower.Visible = true;
             labelCurrentNetworkMode.Visible = true;
             labelCurrentBaudRate.Visible = true;
-            label2.Visible = true;
+            labelNewSettings.Visible = true;
         }
 
         public void UpdateCurrentRadioTypeIs900()
@@ -306,12 +306,12 @@ namespace RepeaterAppL400
             comboBoxEditTxPower900.Visible = true;
             comboBoxEditBaudRate.Visible = true;
             labelCurrentMode.Visible = true;
-            label1.Visible = true;
-            label6.Visible = true;
+            labelCurrentSettings.Visible = true;
+            labelTxPower.Visible = true;
             labelCurrentNetworkMode.Visible = true;
             labelCurrentBaudRate.Visible = true;
             labelCurrentChannel.Visible = true;
-            label2.Visible = true;
+            labelNewSettings.Visible = true;
             buttonRSSI.Visible = true;
             buttonRSSI.Enabled = true;
             labelRSSI.Visible = true;
@@ -756,7 +756,7 @@ namespace RepeaterAppL400
 		public void UpdatetextBoxScanCountdown()
 		{
 			// Step progress bar on Diagnostics Tab while scanning
-			progressBar1.PerformStep();
+			progressBarScan.PerformStep();
 		}
 
 		public void UpdatecomboBoxChannelScanIndex()
@@ -785,8 +785,8 @@ namespace RepeaterAppL400
             // Layout numbers are written for 96 DPI and scaled to the current DPI, so 120 DPI
             // gives 1.25.
             DPIScale = Convert.ToDouble(currentDPI) / 96.0;
-            label4.Text = Convert.ToString(currentDPI);    
-            label3.Text = Convert.ToString(DPIScale);
+            labelDPI.Text = Convert.ToString(currentDPI);    
+            labelDPIScale.Text = Convert.ToString(DPIScale);
             
 			// Spawn new labels to be placed on progress/color bar depending on scan result
 			PanelScanSize = Convert.ToInt32((140+SpectrumAnalyzerPeak) * 3 * DPIScale);

@@ -90,7 +90,7 @@ namespace RepeaterAppL400.Tests
         {
             using (var app = new FormDriver(null))
             {
-                app.Select("comboBox2", FormDriver.Port);
+                app.Select("comboBoxCommPort", FormDriver.Port);
                 app.Click("ButtonConnect");
                 Assert.Equal("DISCONNECT", app.Text("ButtonConnect"));
                 app.WaitFor(() => app.Text("labelStatus") == "Unit not found", 35, "Unit not found");
@@ -100,7 +100,7 @@ namespace RepeaterAppL400.Tests
 
                 // Choosing another entry in the port list makes DISCONNECT usable during the search.
                 app.Click("ButtonConnect");
-                app.Select("comboBox2", "Select comm port");
+                app.Select("comboBoxCommPort", "Select comm port");
                 app.Click("ButtonConnect");
                 app.Pump(2000);
                 Assert.Equal("Disconnected", app.Text("labelStatus"));

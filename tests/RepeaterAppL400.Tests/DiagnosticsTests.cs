@@ -23,7 +23,7 @@ namespace RepeaterAppL400.Tests
                 app.Click("buttonScan");
                 app.WaitFor(() => app.Text("textBoxScanResult").EndsWith("dBm"), 10, "the scan result");
                 Assert.Equal("-81 dBm", app.Text("textBoxScanResult"));
-                Assert.Equal(10, app.Get<ProgressBar>("progressBar1").Value);
+                Assert.Equal(10, app.Get<ProgressBar>("progressBarScan").Value);
                 Assert.True(app.Control("textBoxScanQualityBad").Visible);
                 Assert.False(app.Control("textBoxScanQualityGood").Visible);
 

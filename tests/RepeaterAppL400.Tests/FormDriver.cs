@@ -102,7 +102,7 @@ namespace RepeaterAppL400.Tests
         /// <summary>Chooses the port, clicks CONNECT and waits until the read-back has ended (State 22).</summary>
         public void Connect(int seconds = 20)
         {
-            Select("comboBox2", Port);
+            Select("comboBoxCommPort", Port);
             Click("ButtonConnect");
             WaitForReadBack(seconds);
         }

@@ -14,15 +14,15 @@ namespace RepeaterAppL400.Tests
                 Assert.StartsWith("Radio Configuration v", app.Form.Text);
                 var tabs = (TabControl)app.Control("tabControl1");
                 Assert.Equal(0, tabs.SelectedIndex);
-                var ports = app.Combo("comboBox2");
+                var ports = app.Combo("comboBoxCommPort");
                 Assert.Equal("Select comm port", ports.Items[0]);
                 Assert.Contains(FormDriver.Port, ports.Items.Cast<object>());
                 Assert.Equal("CONNECT", app.Text("ButtonConnect"));
                 Assert.False(app.Control("ButtonConnect").Enabled);
 
-                app.Select("comboBox2", FormDriver.Port);
+                app.Select("comboBoxCommPort", FormDriver.Port);
                 Assert.True(app.Control("ButtonConnect").Enabled);
-                app.Select("comboBox2", "Select comm port");
+                app.Select("comboBoxCommPort", "Select comm port");
                 Assert.False(app.Control("ButtonConnect").Enabled);
 
                 app.Tab(1);
