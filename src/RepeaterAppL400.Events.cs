@@ -189,16 +189,16 @@ public partial class RepeaterAppL400 : System.Windows.Forms.Form
 
             serialPort1.Write("ATS131=");
             // The channel table is read one row past the combo index, so row 0 is never used;
-            // column 1 holds the channel value sent after ATS131=, and a combo with no selection
+            // the ChannelNumber column holds the value sent after ATS131=, and a combo with no selection
             // (-1) reads row 0.
-            sEditTxChannel = sDealerLineEntry[(comboBoxEditTxFreq.SelectedIndex + 1), 1];
+            sEditTxChannel = sDealerLineEntry[(comboBoxEditTxFreq.SelectedIndex + 1), ChannelNumber];
             serialPort1.Write(sEditTxChannel);
             serialPort1.Write("\r\n");
            
             serialPort1.Write("ATS132=");
             // Same one-row offset as the transmit channel; an empty selection reads row 0 of the
             // table.
-            sEditRxChannel = sDealerLineEntry[(comboBoxEditRxFreq.SelectedIndex + 1), 1];
+            sEditRxChannel = sDealerLineEntry[(comboBoxEditRxFreq.SelectedIndex + 1), ChannelNumber];
             serialPort1.Write(sEditRxChannel);
             serialPort1.Write("\r\n");
             // AT&W comes after every S-register write so the whole set is stored together;

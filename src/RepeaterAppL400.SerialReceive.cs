@@ -1049,7 +1049,7 @@ namespace RepeaterAppL400
 											//get dealer table
 											while (iLength > 10)
 												{
-												sDealerLineEntry[DealerIndex, 1] = sSerialData.Substring(0, 2);
+												sDealerLineEntry[DealerIndex, ChannelNumber] = sSerialData.Substring(0, 2);
 												sSerialData = sSerialData.Remove(0, 2);
 												sSerialData2 = sSerialData.Substring(0, 1);
 												// Skips forward to the next '4', the assumed first
@@ -1066,8 +1066,8 @@ namespace RepeaterAppL400
 												if (sSerialData.Length > 10)
 													{
 													//10 character limitation
-													sDealerLineEntry[DealerIndex, 2] = sSerialData.Substring(0, 10);
-													sSerialData3 = sDealerLineEntry[DealerIndex, 2];
+													sDealerLineEntry[DealerIndex, ChannelFrequency] = sSerialData.Substring(0, 10);
+													sSerialData3 = sDealerLineEntry[DealerIndex, ChannelFrequency];
 													//2 white space characters
 													sSerialData = sSerialData.Remove(0, 12);
 													sSerialData2 = sSerialData.Substring(0, 1);
@@ -1079,7 +1079,7 @@ namespace RepeaterAppL400
 														iLength = sSerialData.Length;
 														}
 
-													sDealerLineEntry[DealerIndex, 3] = sSerialData.Substring(0, 4);
+													sDealerLineEntry[DealerIndex, ChannelBW] = sSerialData.Substring(0, 4);
 													sSerialData = sSerialData.Remove(0, 4);
 													sSerialData2 = sSerialData.Substring(0, 2);
 													// Drops the rest of the line up to and including its

@@ -9,9 +9,9 @@ namespace RepeaterAppL400
 {
     public partial class RepeaterAppL400 : System.Windows.Forms.Form
     {
-        const int ChannelNumber = 1;		// Array for scannable channel indicies
-        const int ChannelFrequency = 2;		// Array for scannable channel frequencies
-        const int ChannelBW = 3;			// Array for scannable channel BW
+        const int ChannelNumber = 1;		// Column of sDealerLineEntry holding the channel number
+        const int ChannelFrequency = 2;		// Column of sDealerLineEntry holding the channel frequency
+        const int ChannelBW = 3;			// Column of sDealerLineEntry holding the channel BW
 
         string RxString;					// Buffer holding decoded serial data
         int State;							// Holds the index to current function/state to be sent to terminal 
@@ -466,9 +466,9 @@ namespace RepeaterAppL400
 			// current value to be selected.
 			for(int i=1; i<DealerIndex; i++)
 			{
-				comboBoxEditTxFreq.Items.Add(sDealerLineEntry[i,2]);
+				comboBoxEditTxFreq.Items.Add(sDealerLineEntry[i,ChannelFrequency]);
 				// Set combo box the index to current index of radio if connected
-				if(sDealerLineEntry[i,2] == sCurrentTxFreq)
+				if(sDealerLineEntry[i,ChannelFrequency] == sCurrentTxFreq)
 				{
 					comboBoxEditTxFreq.SelectedIndex = i-1;
 				}
@@ -486,11 +486,11 @@ namespace RepeaterAppL400
 			// Populate the Channel List drop down menu
 			for(int i=1; i<DealerIndex; i++)
 			{
-				comboBoxEditRxFreq.Items.Add(sDealerLineEntry[i,2]);
-                comboBoxChannelScan.Items.Add(sDealerLineEntry[i, 2]);
-				listBoxChannels.Items.Add(sDealerLineEntry[i,2]);
+				comboBoxEditRxFreq.Items.Add(sDealerLineEntry[i,ChannelFrequency]);
+                comboBoxChannelScan.Items.Add(sDealerLineEntry[i, ChannelFrequency]);
+				listBoxChannels.Items.Add(sDealerLineEntry[i,ChannelFrequency]);
 				// Set combo box the index to current index of radio if connected
-				if(sDealerLineEntry[i,2] == sCurrentRxFreq)
+				if(sDealerLineEntry[i,ChannelFrequency] == sCurrentRxFreq)
 				{
 					comboBoxEditRxFreq.SelectedIndex = i-1;
 					comboBoxChannelScan.SelectedIndex = i-1;
