@@ -140,7 +140,7 @@ namespace RepeaterAppL400 {
         /// Index 0 is the "Select comm port" placeholder. CONNECT is allowed only with a real port
         /// chosen, while DISCONNECT stays enabled whatever is selected.
         /// </summary>
-        void comboBox2_SelectedIndexChanged(System.Object sender, System.EventArgs e) {
+        void comboBoxCommPort_SelectedIndexChanged(System.Object sender, System.EventArgs e) {
             if(ButtonConnect.Text == "CONNECT" && comboBoxCommPort.SelectedIndex != 0) {
                 ButtonConnect.Enabled = true;
             } else if(ButtonConnect.Text == "CONNECT" && comboBoxCommPort.SelectedIndex == 0) {
